@@ -1,0 +1,100 @@
+using UnityEngine;
+using DG.Tweening;
+
+/// <summary>
+/// View reached after BG025 is solved; the first visit after solving plays a half-second delayed
+/// opening of the cover.
+/// </summary>
+public class BG026 : QuizBG
+{
+    public GameObject m_cover;
+    public GameObject m_Item;
+
+    int m_phase;
+    float m_timer;
+
+    int m_openFlag;
+
+    public override void StartDraw()
+    {
+        base.StartDraw();
+        m_phase = 0;
+        m_openFlag = 0;
+        m_timer = 0;
+        m_cover.SetActive(false);
+
+        m_Item.SetActive(GlobalData.IsFlag(GlobalData.FLAG_ID.FLAG_ID_BG026_ITEM) == false);
+
+        // The OPEN flag makes the automatic opening happen once only; later visits open the cover
+        // by tap.
+        if (GlobalData.IsFlag(GlobalData.FLAG_ID.FLAG_ID_BG025_CLEAR) == true && GlobalData.IsFlag(GlobalData.FLAG_ID.FLAG_ID_BG025_OPEN) == false)
+        {
+            m_phase = 1;
+        }
+    }
+
+    public void Update()
+    {
+        switch (m_phase)
+        {
+            case 1:
+                m_timer += Time.deltaTime;
+                if (m_timer >= 0.5f)
+                {
+                    m_openFlag = 1;
+                    m_phase = 0;
+                    m_cover.SetActive(true);
+                    // Releases the tap block set by BG025 when its code was solved.
+                    m_scene.ClickNG(false);
+                    GlobalData.SetFlag(GlobalData.FLAG_ID.FLAG_ID_BG025_OPEN);
+
+                    // Saved right away so the opening is not replayed after a reload.
+                    StartSaveData();
+                }
+                break;
+        }
+    }
+
+    public void OnClick()
+    {
+        if (m_openFlag == 1)
+        {
+            if (GlobalData.IsFlag(GlobalData.FLAG_ID.FLAG_ID_BG026_ITEM) == false)
+            {
+                m_scene.SetItemList(GameMainScene.ITEM_ID.ITEM_ID_DISH1);
+                GlobalData.SetFlag(GlobalData.FLAG_ID.FLAG_ID_BG026_ITEM);
+                m_Item.SetActive(false);
+                m_scene.StartDetailWindow(GameMainScene.ITEM_ID.ITEM_ID_DISH1);
+
+                StartSaveData();
+            }
+            else
+            {
+                // With the item already taken, a tap on the open cover closes it.
+                m_openFlag = 0;
+                m_cover.SetActive(false);
+            }
+        }
+        else
+        {
+            if (GlobalData.IsFlag(GlobalData.FLAG_ID.FLAG_ID_BG025_CLEAR) == true)
+            {
+                if (GlobalData.IsFlag(GlobalData.FLAG_ID.FLAG_ID_BG026_ITEM) == true)
+                {
+                    return;
+                }
+                m_openFlag = 1;
+                m_cover.SetActive(true);
+            }
+            else
+            {
+                // Before BG025 is solved the tap leads to that puzzle.
+                m_scene.ChangeBG((int)GLOBAL_DATA_DEFINE.ENUM_BG_GAME.BG_GAME_025);
+            }
+        }
+
+        m_scene.KetteiSePlay();
+
+    }
+
+}
