@@ -23,7 +23,7 @@ public class BG023 : QuizBG
                 {
                     return;
                 }
-                m_scene.ChangeBG((int)GLOBAL_DATA_DEFINE.ENUM_BG_GAME.BG_GAME_032);
+                m_scene.ChangeBG((int)ENUM_BG_GAME.BG_GAME_032);
                 break;
             case 1:  //ドア002
                 // After the clear flag the door only matters until all five listed items are held;
@@ -46,7 +46,7 @@ public class BG023 : QuizBG
                         return;
                     }
                 }
-                m_scene.ChangeBG((int)GLOBAL_DATA_DEFINE.ENUM_BG_GAME.BG_GAME_010);
+                m_scene.ChangeBG((int)ENUM_BG_GAME.BG_GAME_010);
                 break;
             // Before the clear this closes once BG068 is cleared and the right item is taken;
             // after the clear it needs the left item and the second right item.
@@ -68,14 +68,14 @@ public class BG023 : QuizBG
                     }
                 }
 
-                m_scene.ChangeBG((int)GLOBAL_DATA_DEFINE.ENUM_BG_GAME.BG_GAME_031);
+                m_scene.ChangeBG((int)ENUM_BG_GAME.BG_GAME_031);
                 break;
             case 3:
                 if (GlobalData.IsFlag(GlobalData.FLAG_ID.FLAG_ID_BG028_ITEM) == true)
                 {
                     return;
                 }
-                m_scene.ChangeBG((int)GLOBAL_DATA_DEFINE.ENUM_BG_GAME.BG_GAME_029);
+                m_scene.ChangeBG((int)ENUM_BG_GAME.BG_GAME_029);
                 break;
         }
         // Early returns skip this, so the decide sound plays only when a view change happens.

@@ -55,7 +55,7 @@ public class BG025 : QuizBG
             if (m_timer >= 1.0f)
             {
                 GlobalData.SetFlag(GlobalData.FLAG_ID.FLAG_ID_BG025_CLEAR);
-                m_scene.ChangeBG((int)GLOBAL_DATA_DEFINE.ENUM_BG_GAME.BG_GAME_026);
+                m_scene.ChangeBG((int)ENUM_BG_GAME.BG_GAME_026);
                 m_ok = false;
             }
         }

@@ -89,7 +89,7 @@ public class BG026 : QuizBG
             else
             {
                 // Before BG025 is solved the tap leads to that puzzle.
-                m_scene.ChangeBG((int)GLOBAL_DATA_DEFINE.ENUM_BG_GAME.BG_GAME_025);
+                m_scene.ChangeBG((int)ENUM_BG_GAME.BG_GAME_025);
             }
         }
 

@@ -54,7 +54,7 @@ public class BG027 : QuizBG
                 // changes to BG028.
                 m_scene.UnsetItemList(GameMainScene.ITEM_ID.ITEM_ID_DISH2);
                 GlobalData.SetFlag(GlobalData.FLAG_ID.FLAG_ID_BG027_CLEAR);
-                m_scene.ChangeBG((int)GLOBAL_DATA_DEFINE.ENUM_BG_GAME.BG_GAME_028);
+                m_scene.ChangeBG((int)ENUM_BG_GAME.BG_GAME_028);
                 m_ok = false;
             }
         }

@@ -44,14 +44,14 @@ public class BG029 : QuizBG
                 {
                     return;
                 }
-                m_scene.ChangeBG((int)GLOBAL_DATA_DEFINE.ENUM_BG_GAME.BG_GAME_028);
+                m_scene.ChangeBG((int)ENUM_BG_GAME.BG_GAME_028);
                 break;
             case 2: //TV横
                 if (GlobalData.IsFlag(GlobalData.FLAG_ID.FLAG_ID_BG026_ITEM) == true)
                 {
                     return;
                 }
-                m_scene.ChangeBG((int)GLOBAL_DATA_DEFINE.ENUM_BG_GAME.BG_GAME_026);
+                m_scene.ChangeBG((int)ENUM_BG_GAME.BG_GAME_026);
                 break;
             case 3: //電気スタンド
                 // The lamp view stays reachable until BG025 is solved.
@@ -59,7 +59,7 @@ public class BG029 : QuizBG
                 {
                     return;
                 }
-                m_scene.ChangeBG((int)GLOBAL_DATA_DEFINE.ENUM_BG_GAME.BG_GAME_024);
+                m_scene.ChangeBG((int)ENUM_BG_GAME.BG_GAME_024);
                 break;
         }
 

@@ -54,7 +54,7 @@ public class BG030 : QuizBG
                 // Set after a one-second pause so the solved dials stay visible; BG031 then opens
                 // its right side on arrival.
                 GlobalData.SetFlag(GlobalData.FLAG_ID.FLAG_ID_BG030_CLEAR);
-                m_scene.ChangeBG((int)GLOBAL_DATA_DEFINE.ENUM_BG_GAME.BG_GAME_031);
+                m_scene.ChangeBG((int)ENUM_BG_GAME.BG_GAME_031);
                 m_ok = false;
             }
         }

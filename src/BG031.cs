@@ -167,7 +167,7 @@ public class BG031 : QuizBG
                     else
                     {
                         // Before BG030 is solved the tap leads to that puzzle.
-                        m_scene.ChangeBG((int)GLOBAL_DATA_DEFINE.ENUM_BG_GAME.BG_GAME_030);
+                        m_scene.ChangeBG((int)ENUM_BG_GAME.BG_GAME_030);
                     }
                 }
                 break;

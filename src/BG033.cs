@@ -35,7 +35,7 @@ public class BG033 : QuizBG
                         return;
                     }
                 }
-                m_scene.ChangeBG((int)GLOBAL_DATA_DEFINE.ENUM_BG_GAME.BG_GAME_037);
+                m_scene.ChangeBG((int)ENUM_BG_GAME.BG_GAME_037);
                 break;
             case 1://乗馬
 
@@ -56,7 +56,7 @@ public class BG033 : QuizBG
                         return;
                     }
                 }
-                m_scene.ChangeBG((int)GLOBAL_DATA_DEFINE.ENUM_BG_GAME.BG_GAME_042);
+                m_scene.ChangeBG((int)ENUM_BG_GAME.BG_GAME_042);
                 break;
             case 2: //VHS R
                 // After the clear this closes once the BG057 item is taken; before it, once BG067
@@ -77,7 +77,7 @@ public class BG033 : QuizBG
                     }
                 }
 
-                m_scene.ChangeBG((int)GLOBAL_DATA_DEFINE.ENUM_BG_GAME.BG_GAME_038);
+                m_scene.ChangeBG((int)ENUM_BG_GAME.BG_GAME_038);
                 break;
             case 3: //VHS B
                 // After the clear this closes once the BG047 item is taken; before it, once the
@@ -98,7 +98,7 @@ public class BG033 : QuizBG
                     }
                 }
 
-                m_scene.ChangeBG((int)GLOBAL_DATA_DEFINE.ENUM_BG_GAME.BG_GAME_043);
+                m_scene.ChangeBG((int)ENUM_BG_GAME.BG_GAME_043);
                 break;
         }
 

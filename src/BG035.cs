@@ -28,7 +28,7 @@ public class BG035 : QuizBG
             if (m_timer >= 1.0f)
             {
                 GlobalData.SetFlag(GlobalData.FLAG_ID.FLAG_ID_BG035_CLEAR);
-                m_scene.ChangeBG((int)GLOBAL_DATA_DEFINE.ENUM_BG_GAME.BG_GAME_036);
+                m_scene.ChangeBG((int)ENUM_BG_GAME.BG_GAME_036);
                 m_ok = false;
             }
         }

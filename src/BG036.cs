@@ -90,7 +90,7 @@ public class BG036 : QuizBG
             else
             {
                 // Before BG035 is solved the tap leads to that puzzle.
-                m_scene.ChangeBG((int)GLOBAL_DATA_DEFINE.ENUM_BG_GAME.BG_GAME_035);
+                m_scene.ChangeBG((int)ENUM_BG_GAME.BG_GAME_035);
             }
         }
 

@@ -35,7 +35,7 @@ public class BG037 : QuizBG
                         return;
                     }
                 }
-                m_scene.ChangeBG((int)GLOBAL_DATA_DEFINE.ENUM_BG_GAME.BG_GAME_034);
+                m_scene.ChangeBG((int)ENUM_BG_GAME.BG_GAME_034);
 
                 break;
             case 1://時計
@@ -44,7 +44,7 @@ public class BG037 : QuizBG
                 {
                     return;
                 }
-                m_scene.ChangeBG((int)GLOBAL_DATA_DEFINE.ENUM_BG_GAME.BG_GAME_036);
+                m_scene.ChangeBG((int)ENUM_BG_GAME.BG_GAME_036);
                 break;
         }
 

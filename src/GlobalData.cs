@@ -107,3 +107,203 @@ public enum SCENE_NO {
 	CREDIT_SCENE_ID,	//クレジット
 	HELP_SCENE_ID,		//ヘルプ
 };
+
+//ゲーム種別（スクリプトの条件）
+public enum GAME_TYPE {
+	GAME_TYPE_SCENE,
+};
+
+//フレームレート（vSyncCount - 1）
+public enum GAME_FPS {
+	GAME_FPS_60,
+	GAME_FPS_30,
+	GAME_FPS_ONLY_AD,
+};
+
+//スクリプト関数の戻り値（0以上はその命令へジャンプ）
+public enum ADV_SCRIPT_FLOW {
+	ADV_SCRIPT_SUB_NON = -3,	//流れを変えない
+	ADV_SCRIPT_SUB_NEXT = -2,	//次の命令へ
+	ADV_SCRIPT_SUB_STOP = -1,	//次のフレームで同じ命令をもう一度
+};
+
+//スクリプト命令番号（19, 21～24はGameMainSceneが使う）
+public enum GLOBAL_DATA_DEFINE_SCRIPT {
+	GLOBAL_DATA_DEFINE_SCRIPT_CHARACTOR_CHENGE_ORDER = 30,
+	GLOBAL_DATA_DEFINE_SCRIPT_CHARACTOR_CHENGE_ANIM,
+	GLOBAL_DATA_DEFINE_SCRIPT_CHECK_ANIM,
+	GLOBAL_DATA_DEFINE_SCRIPT_CHANGE_SCENE,
+	GLOBAL_DATA_DEFINE_SCRIPT_START_BGM,
+	GLOBAL_DATA_DEFINE_SCRIPT_STOP_BGM,
+	GLOBAL_DATA_DEFINE_SCRIPT_START_SE,
+	GLOBAL_DATA_DEFINE_SCRIPT_CHECK_LANG_JP,
+	GLOBAL_DATA_DEFINE_SCRIPT_CHECK_GOOGLE,
+	GLOBAL_DATA_DEFINE_SCRIPT_PLEASE_REVIEW,
+};
+
+//背景番号（BG_GAME_0nn = nn）
+public enum ENUM_BG_GAME {
+	BG_GAME_010 = 10,
+	BG_GAME_024 = 24,
+	BG_GAME_025,
+	BG_GAME_026,
+	BG_GAME_027,
+	BG_GAME_028,
+	BG_GAME_029,
+	BG_GAME_030,
+	BG_GAME_031,
+	BG_GAME_032,
+	BG_GAME_034 = 34,
+	BG_GAME_035,
+	BG_GAME_036,
+	BG_GAME_037,
+	BG_GAME_038,
+	BG_GAME_042 = 42,
+	BG_GAME_043,
+};
+
+//ゲーム内データ
+public static class GlobalData {
+	//フラグ
+	public enum FLAG_ID {
+		FLAG_ID_AIR_PARTS_COMP,
+		FLAG_ID_BG001_OPEN,
+		FLAG_ID_BG001_SET_ITEM,
+		FLAG_ID_BG004_SET_ITEM,
+		FLAG_ID_BG006_SET_ITEM,
+		FLAG_ID_BG011_ITEM,
+		FLAG_ID_BG014_DOWN_ITEM,
+		FLAG_ID_BG014_UP_ITEM,
+		FLAG_ID_BG014_UP_ITEM2,
+		FLAG_ID_BG015_OPEN,
+		FLAG_ID_BG015_SET_ITEM,
+		FLAG_ID_BG016_CLEAR,
+		FLAG_ID_BG016_OPEN,
+		FLAG_ID_BG017_LEFT_ITEM,
+		FLAG_ID_BG017_RIGHT_ITEM,
+		FLAG_ID_BG017_UP_ITEM,
+		FLAG_ID_BG018_LEFT_ITEM,
+		FLAG_ID_BG018_RIGHT_ITEM,
+		FLAG_ID_BG018_SET_ITEM,
+		FLAG_ID_BG019_CLEAR,
+		FLAG_ID_BG019_OPEN,
+		FLAG_ID_BG020_CLEAR,
+		FLAG_ID_BG020_OPEN,
+		FLAG_ID_BG021_SET_ITEM,
+		FLAG_ID_BG022_ITEM,
+		FLAG_ID_BG025_CLEAR,
+		FLAG_ID_BG025_OPEN,
+		FLAG_ID_BG026_ITEM,
+		FLAG_ID_BG027_CLEAR,
+		FLAG_ID_BG027_OPEN,
+		FLAG_ID_BG028_ITEM,
+		FLAG_ID_BG030_CLEAR,
+		FLAG_ID_BG030_OPEN,
+		FLAG_ID_BG031_LEFT_ITEM,
+		FLAG_ID_BG031_RIGHT_ITEM,
+		FLAG_ID_BG031_RIGHT_ITEM2,
+		FLAG_ID_BG034_ITEM,
+		FLAG_ID_BG035_CLEAR,
+		FLAG_ID_BG035_OPEN,
+		FLAG_ID_BG036_ITEM,
+		FLAG_ID_BG039_ITEM,
+		FLAG_ID_BG040_BLACK_CLEAR,
+		FLAG_ID_BG040_BLACK_OPEN,
+		FLAG_ID_BG040_WHITE_CLEAR,
+		FLAG_ID_BG040_WHITE_OPEN,
+		FLAG_ID_BG041_LEFT_ITEM,
+		FLAG_ID_BG041_RIGHT_ITEM,
+		FLAG_ID_BG044_LEFT_ITEM,
+		FLAG_ID_BG044_RIGHT_ITEM,
+		FLAG_ID_BG045_ITEM,
+		FLAG_ID_BG047_ITEM,
+		FLAG_ID_BG048_SET_ITEM,
+		FLAG_ID_BG049_SET_ITEM,
+		FLAG_ID_BG052_OPEN,
+		FLAG_ID_BG052_SET_ITEM,
+		FLAG_ID_BG054_CLEAR,
+		FLAG_ID_BG054_OPEN,
+		FLAG_ID_BG055_ITEM,
+		FLAG_ID_BG056_OPEN,
+		FLAG_ID_BG056_SET_ITEM,
+		FLAG_ID_BG057_ITEM,
+		FLAG_ID_BG058_OPEN,
+		FLAG_ID_BG058_SET_ITEM,
+		FLAG_ID_BG060_SWITCH_ON,
+		FLAG_ID_BG061_CLEAR,
+		FLAG_ID_BG061_CLEAR2,
+		FLAG_ID_BG061_OPEN,
+		FLAG_ID_BG061_OPEN2,
+		FLAG_ID_BG062_ITEM,
+		FLAG_ID_BG063_ITEM,
+		FLAG_ID_BG065_CLEAR,
+		FLAG_ID_BG065_OPEN,
+		FLAG_ID_BG066_CLEAR,
+		FLAG_ID_BG066_CLEAR2,
+		FLAG_ID_BG066_OPEN,
+		FLAG_ID_BG066_OPEN2,
+		FLAG_ID_BG067_CLEAR,
+		FLAG_ID_BG068_CLEAR,
+		FLAG_ID_BG068_OPEN,
+		FLAG_ID_BG069_CLEAR,
+		FLAG_ID_BG069_OPEN,
+		FLAG_ID_CLEAR,
+		FLAG_ID_SCRIPT_001,
+		FLAG_ID_SCRIPT_002,
+		FLAG_ID_SCRIPT_003,
+		FLAG_ID_SCRIPT_004,
+		FLAG_ID_SCRIPT_SP_001,
+		FLAG_ID_SCRIPT_SP_002,
+	};
+
+	private static SaveData m_saveData = new SaveData();
+	private static AliJsonString m_string;
+	private static AliLanguage.ALI_LANGUAGE m_stringLang;
+
+	//フラグ
+	public static bool IsFlag( FLAG_ID id ) {
+		return m_saveData.m_flag[(int)id];
+	}
+	public static void SetFlag( FLAG_ID id ) {
+		m_saveData.m_flag[(int)id] = true;
+	}
+
+	//背景番号
+	public static int GetBgNo() {
+		return m_saveData.m_bgNo;
+	}
+	public static void SetBgNo( int no ) {
+		m_saveData.m_bgNo = no;
+	}
+
+	//フレームレート
+	public static int GetFps() {
+		return m_saveData.m_fps;
+	}
+	public static void SetFps( int fps ) {
+		m_saveData.m_fps = fps;
+	}
+
+	//セーブデータ
+	public static byte[] GetSaveBin() {
+		return m_saveData.SaveDataToByte();
+	}
+	public static void SetSaveData( SaveData data ) {
+		m_saveData = data;
+	}
+	//新規ゲーム（フレームレートの設定は残す）
+	public static void ResetSaveData() {
+		int fps = m_saveData.m_fps;
+		m_saveData = new SaveData();
+		m_saveData.m_fps = fps;
+	}
+
+	//今の言語の文字列
+	public static string GetStringData( string id ) {
+		if ( m_string == null || m_stringLang != AliLanguage.g_lang ) {
+			m_stringLang = AliLanguage.g_lang;
+			m_string = AliJsonString.Load( m_stringLang == AliLanguage.ALI_LANGUAGE.ALI_LANGUAGE_JAPANESE ? "string_ja" : "string_en" );
+		}
+		return m_string.GetString( id );
+	}
+}

@@ -372,7 +372,7 @@ public class ParentScene : MonoBehaviour {
 		return 0;
 	}
 	//開始処理
-	protected void Start() {
+	protected virtual void Start() {
 		// Any failed lookup throws here and clears the fade, main-scene and window references
 		// together; a banner found before the failure stays set.
 		try {
@@ -410,7 +410,7 @@ public class ParentScene : MonoBehaviour {
 	}
 
 	// Update is called once per frame
-	protected void Update () {
+	protected virtual void Update () {
 		// Delayed script sound: for example order {3, 500} sets a 0.5 s timer, and the sound plays
 		// on the first frame after it drops below zero.
 		if ( m_scriptSeNo >= 0 ) {
