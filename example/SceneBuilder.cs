@@ -27,7 +27,7 @@ public static class SceneBuilder {
 	static readonly Dictionary<string, string> s_under = new Dictionary<string, string> {
 		{ "PurposeWindow.m_text", "m_window" }, { "PurposeWindow.m_yesButton", "m_window" }, { "PurposeWindow.m_noButton", "m_window" },
 		{ "PurposeWindow.m_yesText", "m_yesButton" }, { "PurposeWindow.m_noText", "m_noButton" },
-		{ "Menu.m_titleButton", "m_window" }, { "Menu.m_answerButton", "m_window" },
+		{ "Menu.m_titleButton", "m_window" }, { "Menu.m_answerButton", "m_window" }, { "GameMainScene.m_cardNumText", "m_card" },
 	};
 
 	public static void Register() {
