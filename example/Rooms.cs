@@ -2,6 +2,8 @@
 // what each room's serialized fields hold.
 using System;
 using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
 using UnityEngine;
 
 public static class Rooms {
@@ -19,8 +21,26 @@ public static class Rooms {
 		{ 67, 18 }, { 68, 44 }, { 69, 44 },
 	};
 
+	// Array lengths of the rooms' fields: "Class.field" → count.
+	static readonly Dictionary<string, int> s_counts = new Dictionary<string, int> {
+		{ "BG016.m_qImage", 4 }, { "BG019.m_qImage", 4 }, { "BG020.m_qImage", 3 }, { "BG025.m_qImage", 4 }, { "BG027.m_qImage", 3 },
+		{ "BG030.m_qImage", 6 }, { "BG065.m_qImage", 4 }, { "BG068.m_qImage", 4 }, { "BG038.m_image", 4 },
+		{ "BG035.m_text", 4 }, { "BG054.m_text", 4 }, { "BG066.m_text", 4 }, { "BG067.m_text", 4 },
+	};
+	// Pictures under each element of a field: a dial's faces (every dial of a room alike), the board's 16 cells.
+	static readonly Dictionary<string, int> s_children = new Dictionary<string, int> {
+		{ "BG019.m_qImage", 4 }, { "BG020.m_qImage", 4 }, { "BG025.m_qImage", 10 }, { "BG027.m_qImage", 4 },
+		{ "BG030.m_qImage", 3 }, { "BG065.m_qImage", 6 }, { "BG068.m_qImage", 4 }, { "BG040.m_posParent", 16 },
+	};
+	// Objects the code only ever shows: they start hidden.
+	static readonly HashSet<string> s_hidden = new HashSet<string> {
+		"BG002.m_door", "BG004.m_balloon", "BG006.m_map", "BG018.m_keyboard", "BG021.m_book", "BG051.m_door",
+		"BG063.m_water", "BG063.m_Item", "BG064.m_door",
+	};
+
 	public static QuizData Build( GameMainScene scene ) {
 		QuizData quiz = new GameObject( "QuizData" ).AddComponent<QuizData>();
+		List<QuizBG> rooms = new List<QuizBG>();
 		for ( int no = 1; no <= ROOM_MAX; no++ ) {
 			string name = "BG" + AliMain.AliNumberString( no, 3 );
 			Type type = typeof( QuizBG ).Assembly.GetType( name ) ?? typeof( QuizBG );
@@ -29,10 +49,38 @@ public static class Rooms {
 			go.AddComponent<UnityEngine.UI.Image>().sprite = new Sprite( name );
 			go.AddComponent<Animator>();
 			QuizBG room = (QuizBG)go.AddComponent( type );
+			rooms.Add( room );
 			SetLinks( room, no );
-			SceneBuilder.Fill( room );
+			SceneBuilder.Fill( room, s_counts, s_hidden );
+			AddChildren( room );
+		}
+		// A field typed as a room (BG004.m_bg020, ...) holds that room of the same QuizData.
+		foreach ( QuizBG room in rooms ) {
+			foreach ( FieldInfo f in room.GetType().GetFields( BindingFlags.Instance | BindingFlags.Public ) ) {
+				if ( f.FieldType.IsSubclassOf( typeof( QuizBG ) ) ) {
+					f.SetValue( room, rooms.Find( r => r.GetType() == f.FieldType ) );
+				}
+			}
 		}
 		return quiz;
+	}
+
+	static void AddChildren( QuizBG room ) {
+		foreach ( KeyValuePair<string, int> entry in s_children.Where( e => e.Key.StartsWith( room.GetType().Name + "." ) ) ) {
+			object value = SceneBuilder.Get( room, entry.Key.Split( '.' )[1] );
+			foreach ( object element in value is Array array ? array : new[] { value } ) {
+				// A dial's faces are pictures; the board's cells are places.
+				GameObject dial = element as GameObject;
+				Transform parent = dial != null ? dial.transform : (Transform)element;
+				for ( int i = 0; i < entry.Value; i++ ) {
+					GameObject child = new GameObject( parent.gameObject.name + "_" + i );
+					child.transform.SetParent( parent );
+					if ( dial != null ) {
+						child.AddComponent<UnityEngine.UI.Image>().sprite = new Sprite( room.name + "/" + child.name );
+					}
+				}
+			}
+		}
 	}
 
 	static void SetLinks( QuizBG room, int no ) {

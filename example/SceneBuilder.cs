@@ -22,6 +22,7 @@ public static class SceneBuilder {
 		"MainSceneClass.m_loading", "MyBanner.m_banner", "PurposeWindow.m_window",
 		"ItemList.m_slotImage", "ItemList.m_selectFrame", "DetailWindow.m_window", "DetailWindow.m_itemImage",
 		"Menu.m_window", "Menu.m_answerWindow", "Menu.m_infoWindow", "Memo.m_window", "GameMainScene.m_scriptBg",
+		"GameMainScene.m_scriptClearBg", "GameMainScene.m_scriptMaskBG",
 	};
 	// Placeholders that lie inside another of the same object's: "Class.field" → field.
 	static readonly Dictionary<string, string> s_under = new Dictionary<string, string> {
@@ -44,7 +45,6 @@ public static class SceneBuilder {
 		main.m_bgmClip = new[] { new AudioClip( "bgm_title" ) };
 		main.m_seClip = Enum.GetValues<GLOBAL_DATA_DEFINE>().Where( v => v.ToString().StartsWith( "GLOBAL_SE_" ) )
 			.Select( v => new AudioClip( "se_" + v.ToString().Substring( 10 ).Replace( "_NO", "" ).ToLower() ) ).ToArray();
-		Keep( main );
 		Keep( Make<BOMatScript>( "BOMat" ) );
 		Keep( Make<PurposeWindow>( "PurposeWindow" ) );
 		Keep( Make<MyBanner>( "MyBannerCanvas" ) );
@@ -75,9 +75,14 @@ public static class SceneBuilder {
 		scene.m_script.gameObject.AddComponent<Animator>();
 		scene.m_mainChara = Make<AllatroChara>( "MainChara" );
 		scene.m_chara2 = Make<AllatroChara>( "Chara2" );
+		// The characters lie side by side, so a script can bring one to the front.
+		scene.m_mainChara.transform.SetParent( scene.m_script.transform );
+		scene.m_chara2.transform.SetParent( scene.m_script.transform );
 		scene.m_quiz = Rooms.Build( scene );
 		Fill( scene );
 		scene.m_bg101Anim = scene.m_scriptBg[1].AddComponent<Animator>();
+		scene.m_scriptMask.enabled = false;
+		scene.m_mainChara.m_image.color = Color.clear;
 		scene.m_chara2.m_image.color = Color.clear;
 		// The walkthrough list lies in the menu's answer window.
 		scene.m_scrollRect.transform.SetParent( ( (GameObject)Get( menu, "m_answerWindow" ) ).transform );
@@ -105,24 +110,25 @@ public static class SceneBuilder {
 		return c;
 	}
 
-	// Every empty serialized field of an engine type gets a child placeholder.
-	public static void Fill( Component owner ) {
+	// Every empty serialized field of an engine type gets a child placeholder (the caller may add counts and hidden ones).
+	public static void Fill( Component owner, Dictionary<string, int> counts = null, HashSet<string> hidden = null ) {
 		for ( Type t = owner.GetType(); t != typeof( MonoBehaviour ); t = t.BaseType ) {
 			foreach ( FieldInfo f in t.GetFields( BindingFlags.DeclaredOnly | BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic ) ) {
 				if ( ( !f.IsPublic && f.GetCustomAttribute<SerializeField>() == null ) || f.GetValue( owner ) != null ) {
 					continue;
 				}
 				string key = t.Name + "." + f.Name;
+				bool hide = s_hidden.Contains( key ) || hidden != null && hidden.Contains( key );
 				Type type = f.FieldType.IsArray ? f.FieldType.GetElementType() : f.FieldType;
 				if ( type.Assembly != typeof( GameObject ).Assembly || type == typeof( AudioClip ) ) {
 					continue;
 				}
 				if ( !f.FieldType.IsArray ) {
-					f.SetValue( owner, Placeholder( owner, f.Name, type, s_hidden.Contains( key ) ) );
-				} else if ( s_counts.TryGetValue( key, out int count ) ) {
+					f.SetValue( owner, Placeholder( owner, f.Name, type, hide ) );
+				} else if ( s_counts.TryGetValue( key, out int count ) || counts != null && counts.TryGetValue( key, out count ) ) {
 					Array array = Array.CreateInstance( type, count );
 					for ( int i = 0; i < count; i++ ) {
-						array.SetValue( Placeholder( owner, f.Name + i, type, s_hidden.Contains( key ) ), i );
+						array.SetValue( Placeholder( owner, f.Name + i, type, hide ), i );
 					}
 					f.SetValue( owner, array );
 				}

@@ -30,6 +30,7 @@ public class Answer1 : MonoBehaviour
 			AnswerListTouchEvent compo = indexText[n].GetComponent<AnswerListTouchEvent>();
 			if (compo != null) {
 				compo.SetScrollRect(m_scrollRect);
+				compo.SetQuestListOne(this);
 			}
 		}
 

@@ -57,7 +57,7 @@ public class QuizData : MonoBehaviour {
 		}
 		if ( nextId > 0 ) {
 			m_scene.SEPlay( GLOBAL_DATA_DEFINE.GLOBAL_SE_CURSOR_NO );
-			ChangeBG( nextId );
+			m_scene.ChangeBG( nextId );
 		}
 	}
 
@@ -66,7 +66,7 @@ public class QuizData : MonoBehaviour {
 		int nextId = m_bgList[m_bgNo-1].GetBackBgNo();
 		if ( nextId > 0 ) {
 			m_scene.SEPlay( GLOBAL_DATA_DEFINE.GLOBAL_SE_CURSOR_NO );
-			ChangeBG( nextId );
+			m_scene.ChangeBG( nextId );
 		}
 	}
 

@@ -242,6 +242,9 @@ namespace UnityEngine
 			m_time = 0;
 		}
 		public void Stop() {
+			if ( isPlaying ) {
+				Host.Out.WriteLine( "stop: " + clip.name );
+			}
 			isPlaying = false;
 		}
 		public void Pause() {
