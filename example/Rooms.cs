@@ -53,6 +53,12 @@ public static class Rooms {
 			SetLinks( room, no );
 			SceneBuilder.Fill( room, s_counts, s_hidden );
 			AddChildren( room );
+			// BG067's letter dials lie on the fitted keyboard (m_second), the only effect the keyboard has.
+			if ( room is BG067 box ) {
+				foreach ( UnityEngine.UI.Text text in box.m_text ) {
+					text.transform.SetParent( box.m_second.transform );
+				}
+			}
 		}
 		// A field typed as a room (BG004.m_bg020, ...) holds that room of the same QuizData.
 		foreach ( QuizBG room in rooms ) {

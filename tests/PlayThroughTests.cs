@@ -15,6 +15,7 @@ public class PlayThroughTests {
 		int ending = Array.FindIndex( lines, l => l.StartsWith( "# the ending" ) );
 		Game game = new Game();
 		game.Do( lines.Take( restart ).ToArray() );
+		Assert.Equal( 0, Host.ErrorCount );
 
 		// A new start on the same save continues in room 44 with the remote and the handle.
 		game = new Game( game.SaveDir );
