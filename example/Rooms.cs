@@ -38,7 +38,7 @@ public static class Rooms {
 		"BG063.m_water", "BG063.m_Item", "BG064.m_door",
 	};
 
-	public static QuizData Build( GameMainScene scene ) {
+	public static QuizData Build() {
 		QuizData quiz = new GameObject( "QuizData" ).AddComponent<QuizData>();
 		List<QuizBG> rooms = new List<QuizBG>();
 		for ( int no = 1; no <= ROOM_MAX; no++ ) {

@@ -56,8 +56,9 @@ public static class SceneBuilder {
 			new GameObject( name ).AddComponent<Text>();
 		}
 		new GameObject( "ExitButton" );
-		Set( Make<TitleScene>( "TitleScene", false ), "m_menu", Make<Menu>( "Menu" ) );
-		Fill( GameObject.Find( "TitleScene" ).GetComponent<TitleScene>() );
+		TitleScene title = Make<TitleScene>( "TitleScene", false );
+		Set( title, "m_menu", Make<Menu>( "Menu" ) );
+		Fill( title );
 	}
 
 	static void CreditScene() {
@@ -78,7 +79,7 @@ public static class SceneBuilder {
 		// The characters lie side by side, so a script can bring one to the front.
 		scene.m_mainChara.transform.SetParent( scene.m_script.transform );
 		scene.m_chara2.transform.SetParent( scene.m_script.transform );
-		scene.m_quiz = Rooms.Build( scene );
+		scene.m_quiz = Rooms.Build();
 		Fill( scene );
 		scene.m_bg101Anim = scene.m_scriptBg[1].AddComponent<Animator>();
 		scene.m_scriptMask.enabled = false;

@@ -35,8 +35,6 @@ namespace UnityEngine
 		internal readonly List<Component> m_components = new List<Component>();
 		public Transform transform { get; }
 
-		public GameObject() : this( "New Game Object" ) {
-		}
 		public GameObject( string name ) {
 			this.name = name;
 			transform = new RectTransform();
@@ -108,8 +106,7 @@ namespace UnityEngine
 	public class Transform : Component {
 		internal Transform m_parent;
 		internal readonly List<Transform> m_children = new List<Transform>();
-		public Quaternion rotation = Quaternion.identity;
-		public Vector3 localPosition;
+		public Quaternion rotation;
 
 		public Transform parent {
 			get { return m_parent; }
@@ -131,16 +128,9 @@ namespace UnityEngine
 		public Transform GetChild( int index ) {
 			return m_children[index];
 		}
-		// "a/b" walks down by names; inactive children are found too.
-		public Transform Find( string path ) {
-			Transform t = this;
-			foreach ( string part in path.Split( '/' ) ) {
-				t = t.m_children.Find( c => c.gameObject.name == part );
-				if ( t == null ) {
-					return null;
-				}
-			}
-			return t;
+		// A child by name; inactive children are found too.
+		public Transform Find( string name ) {
+			return m_children.Find( c => c.gameObject.name == name );
 		}
 		public void SetAsLastSibling() {
 			if ( m_parent != null ) {
@@ -165,7 +155,6 @@ namespace UnityEngine
 
 	public struct Quaternion {
 		public Vector3 eulerAngles;
-		public static Quaternion identity { get { return new Quaternion(); } }
 		public static Quaternion Euler( float x, float y, float z ) {
 			return new Quaternion { eulerAngles = new Vector3( x, y, z ) };
 		}
@@ -205,12 +194,6 @@ namespace UnityEngine
 
 	public static class QualitySettings {
 		public static int vSyncCount;
-	}
-
-	public static class Debug {
-		public static void Log( object message ) {
-			Console.Error.WriteLine( message );
-		}
 	}
 
 	public class Sprite : Object {
@@ -299,9 +282,8 @@ namespace UnityEngine
 		public string text { get { return new UTF8Encoding( false ).GetString( bytes ).TrimStart( '\uFEFF' ); } }
 	}
 
+	// The play scene only declares one.
 	public class ResourceRequest {
-		public bool isDone { get { return true; } }
-		public Object asset;
 	}
 
 	// Reads the files of src/Resources/ copied beside the program; the extension may be left out.
@@ -317,9 +299,6 @@ namespace UnityEngine
 				file = found[0];
 			}
 			return new TextAsset( Path.GetFileName( path ), File.ReadAllBytes( file ) ) as T;
-		}
-		public static ResourceRequest LoadAsync<T>( string path ) where T : Object {
-			return new ResourceRequest { asset = Load<T>( path ) };
 		}
 	}
 
