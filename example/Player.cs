@@ -106,12 +106,14 @@ public class Player {
 		return a == args.Length ? values.ToArray() : null;
 	}
 
-	// What a player sees: the scene, the room, the texts and the pictures on screen.
+	// What a player sees: the scene, the room, the texts, the pictures on screen (a turned one with its
+	// angle) and where a shown list is scrolled to.
 	public void Report() {
 		string room = Host.SceneName == "GameMainScene" ? "  room " + GlobalData.GetBgNo() : "";
 		m_out.WriteLine( "scene: " + Host.SceneName + room );
 		List<string> texts = new List<string>();
 		List<string> pictures = new List<string>();
+		List<string> scrolls = new List<string>();
 		foreach ( GameObject go in Host.Objects ) {
 			if ( !go.activeInHierarchy ) {
 				continue;
@@ -121,13 +123,32 @@ public class Player {
 					texts.Add( text.text.Replace( "\n", " " ) );
 				}
 			}
+			float turn = go.transform.rotation.eulerAngles.z;
 			foreach ( Image image in go.GetComponents<Image>() ) {
 				if ( image.enabled && image.sprite != null && image.color.a > 0 ) {
-					pictures.Add( image.sprite.name );
+					pictures.Add( image.sprite.name + ( turn != 0 ? " (" + turn + "°)" : "" ) );
+				}
+			}
+			// A drawn picture: its owner's name and how many of its pixels are not white.
+			foreach ( RawImage raw in go.GetComponents<RawImage>() ) {
+				if ( raw.enabled && raw.texture != null ) {
+					Transform owner = go.transform;
+					while ( owner.parent != null ) {
+						owner = owner.parent;
+					}
+					pictures.Add( owner.gameObject.name + "/" + go.name + " (" + raw.texture.m_shown.Count( c => !c.Equals( Color.white ) ) + " drawn)" );
+				}
+			}
+			foreach ( ScrollRect scroll in go.GetComponents<ScrollRect>() ) {
+				if ( scroll.enabled ) {
+					scrolls.Add( scroll.verticalNormalizedPosition.ToString( "0.00", CultureInfo.InvariantCulture ) );
 				}
 			}
 		}
 		m_out.WriteLine( "texts: " + string.Join( " | ", texts ) );
 		m_out.WriteLine( "pictures: " + string.Join( ", ", pictures ) );
+		if ( scrolls.Count > 0 ) {
+			m_out.WriteLine( "scroll: " + string.Join( ", ", scrolls ) );
+		}
 	}
 }

@@ -29,6 +29,7 @@ public static class SceneBuilder {
 		{ "PurposeWindow.m_text", "m_window" }, { "PurposeWindow.m_yesButton", "m_window" }, { "PurposeWindow.m_noButton", "m_window" },
 		{ "PurposeWindow.m_yesText", "m_yesButton" }, { "PurposeWindow.m_noText", "m_noButton" },
 		{ "Menu.m_titleButton", "m_window" }, { "Menu.m_answerButton", "m_window" }, { "GameMainScene.m_cardNumText", "m_card" },
+		{ "Memo.m_pad", "m_window" },
 	};
 
 	public static void Register() {
@@ -80,6 +81,9 @@ public static class SceneBuilder {
 		scene.m_mainChara.transform.SetParent( scene.m_script.transform );
 		scene.m_chara2.transform.SetParent( scene.m_script.transform );
 		scene.m_quiz = Rooms.Build();
+		// The item pictures, indexed by ITEM_ID (0 is no item).
+		scene.m_itemSprite = Enumerable.Range( 0, Enum.GetValues<GameMainScene.ITEM_ID>().Length + 1 )
+			.Select( id => new Sprite( "item" + AliMain.AliNumberString( id, 3 ) ) ).ToArray();
 		Fill( scene );
 		scene.m_bg101Anim = scene.m_scriptBg[1].AddComponent<Animator>();
 		scene.m_scriptMask.enabled = false;
@@ -92,6 +96,8 @@ public static class SceneBuilder {
 
 	static GameObject Answer1() {
 		Answer1 answer = Make<Answer1>( "Answer1" );
+		// The list scrolls in the play screen's view, which SetClass hands it: it has no view of its own.
+		UnityEngine.Object.Destroy( answer.m_scrollRect.gameObject );
 		for ( int n = 1; n < answer.indexText.Length; n++ ) {
 			answer.indexText[n].gameObject.AddComponent<AnswerListTouchEvent>().no = n;
 		}

@@ -8,8 +8,8 @@ using UnityEngine.UI;
 //スクリプトから呼ばれる関数 (setData = コマンドの引数 int[], scliptData = SetFunction で渡したデータ)
 public delegate int AliScriptFunc( object setData, object scliptData );
 
-// Plays "advN" (one command a line: the number then its int arguments, separated by spaces or
-// commas; blank lines and text after '#' are ignored) with the messages of "textN" (one a line,
+// Plays "advN" (one command a line: the number then its int arguments, separated by spaces;
+// blank lines and text after '#' are ignored) with the messages of "textN" (one a line,
 // numbered from 0). Jumps count commands from 0, not file lines.
 public class AliScript : MonoBehaviour {
 
@@ -30,13 +30,11 @@ public class AliScript : MonoBehaviour {
 	const int ADV_MESSAGE = 1;		// 1 n: show message n of the text, wait for TouchFunc
 	const int ADV_BG = 2;			// 2 node on: show (on 1) or hide (on 0) the background node (100+)
 	const int ADV_FADE = 3;			// 3 type ms: fade (type 0 In, 1 BlackOut, 2 WhiteOut) and wait for its end
-	const int ADV_WAIT = 4;			// 4 ms: wait
 
 	//状態
 	const int MODE_RUN = 0;
 	const int MODE_MESSAGE = 1;
 	const int MODE_FADE = 2;
-	const int MODE_WAIT = 3;
 
 	public Text m_messageText;		//メッセージ
 
@@ -54,7 +52,6 @@ public class AliScript : MonoBehaviour {
 	bool m_stop = true;
 	int m_index;
 	int m_mode;
-	float m_timer;
 
 	public void SetFunction( AliScriptFunc func, int no, object data ) {
 		m_func[no] = func;
@@ -81,7 +78,7 @@ public class AliScript : MonoBehaviour {
 	}
 
 	//スクリプト読み込み
-	public void SetScript( string adv, string text, object _ ) {
+	public void SetScript( string adv, string text, object option ) {
 		m_command.Clear();
 		m_args.Clear();
 		foreach ( string src in Resources.Load<TextAsset>( adv ).text.Split( '\n' ) ) {
@@ -90,7 +87,7 @@ public class AliScript : MonoBehaviour {
 			if ( comment >= 0 ) {
 				line = line.Substring( 0, comment );
 			}
-			string[] words = line.Split( new char[]{ ' ', ',', '\t', '\r' }, System.StringSplitOptions.RemoveEmptyEntries );
+			string[] words = line.Split( new char[]{ ' ', '\t', '\r' }, System.StringSplitOptions.RemoveEmptyEntries );
 			if ( words.Length == 0 ) {
 				continue;
 			}
@@ -134,13 +131,6 @@ public class AliScript : MonoBehaviour {
 			}
 			m_mode = MODE_RUN;
 			m_index++;
-		} else if ( m_mode == MODE_WAIT ) {
-			m_timer -= Time.deltaTime;
-			if ( m_timer > 0 ) {
-				return;
-			}
-			m_mode = MODE_RUN;
-			m_index++;
 		}
 		while ( m_stop == false && m_mode == MODE_RUN ) {
 			if ( Exec() == false ) {
@@ -177,10 +167,6 @@ public class AliScript : MonoBehaviour {
 				m_bo.WhiteOut( args[1] / 1000.0f );
 			}
 			m_mode = MODE_FADE;
-			return false;
-		case ADV_WAIT:
-			m_timer = args[0] / 1000.0f;
-			m_mode = MODE_WAIT;
 			return false;
 		}
 		int no = m_command[m_index];

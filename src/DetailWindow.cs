@@ -24,7 +24,7 @@ public class DetailWindow : MonoBehaviour {
 
 	public void StartWindow( int itemId ) {
 		m_itemId = itemId;
-		m_itemImage.sprite = new Sprite( "item" + AliMain.AliNumberString( itemId, 3 ) );
+		m_itemImage.sprite = m_scene.m_itemSprite[itemId];
 		m_closeTimer = 0;
 		m_window.SetActive( true );
 		m_itemImage.gameObject.SetActive( true );

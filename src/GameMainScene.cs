@@ -83,6 +83,7 @@ public class GameMainScene : ParentScene
     public ScrollRect m_scrollRect;
     public Transform m_scrollContent;
     public GameObject m_hintButton;
+    public Sprite[] m_itemSprite;   // indexed by ITEM_ID
     private GameObject m_answerObject = null;
     private int m_scriptNo = -1;
     private int m_cardNum;

@@ -53,7 +53,7 @@ public class ItemList : MonoBehaviour {
 	void Draw() {
 		for ( int i = 0; i < m_slotImage.Length; i++ ) {
 			if ( i < m_items.Count ) {
-				m_slotImage[i].sprite = new Sprite( "item" + AliMain.AliNumberString( m_items[i], 3 ) );
+				m_slotImage[i].sprite = m_scene.m_itemSprite[m_items[i]];
 			}
 			m_slotImage[i].gameObject.SetActive( i < m_items.Count );
 		}

@@ -1,5 +1,6 @@
 using UnityEngine;
 using UnityEngine.EventSystems;
+using UnityEngine.UI;
 
 // メモ帳
 public class Memo : MonoBehaviour {
@@ -7,12 +8,17 @@ public class Memo : MonoBehaviour {
 	const int SIZE = 100;		//100x100 ピクセル
 
 	[SerializeField] private GameObject m_window;	//メモ帳本体
+	[SerializeField] private RawImage m_pad;		//描いた絵（ウインドウの中）
 
 	private Color[] m_buffer = new Color[SIZE * SIZE];
+	private Texture2D m_texture;
 	private GameMainScene m_scene;
 
 	void Awake() {
+		m_texture = new Texture2D( SIZE, SIZE );
+		m_pad.texture = m_texture;
 		Clear();
+		SetBuffer();
 	}
 
 	void Start() {
@@ -27,8 +33,10 @@ public class Memo : MonoBehaviour {
 		return m_buffer;
 	}
 
-	// バッファを絵に反映（代用品には画素の絵がないので、バッファがそのまま絵）
+	// バッファを絵に反映
 	public void SetBuffer() {
+		m_texture.SetPixels( m_buffer );
+		m_texture.Apply();
 	}
 
 	// なぞった所を黒で塗る（位置はメモ帳のピクセル）

@@ -8,15 +8,11 @@ public class MyBanner : MonoBehaviour {
 
 	[SerializeField] private Image m_banner;	//バナー画像（最初は非表示）
 
-	int m_width;
-	int m_height;
 	bool m_stop = true;
 	bool m_success;
 
-	//基準の画面サイズ
+	//基準の画面サイズ（仮の画像は位置を合わせないので使わない）
 	public void InitPos( int width, int height ) {
-		m_width = width;
-		m_height = height;
 	}
 	public void BannerStart( string htmlId, bool show ) {
 		m_banner.gameObject.SetActive( show );

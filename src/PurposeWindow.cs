@@ -1,3 +1,6 @@
+using UnityEngine;
+using UnityEngine.UI;
+
 /// <summary>
 /// Called with the pressed button number; ParentScene plays OK for 0 and cancel otherwise.
 /// </summary>
@@ -6,14 +9,14 @@ public delegate void PurposeWindowSePlay( int no );
 //-------------------------------------------------
 //確認ウインドウ（ボタン 0〜2 個）
 //-------------------------------------------------
-public class PurposeWindow : UnityEngine.MonoBehaviour {
+public class PurposeWindow : MonoBehaviour {
 
-	[UnityEngine.SerializeField] private UnityEngine.GameObject m_window;	//ウインドウ本体（閉じている間は非表示）
-	[UnityEngine.SerializeField] private UnityEngine.UI.Text m_text;
-	[UnityEngine.SerializeField] private UnityEngine.GameObject m_yesButton;	//ボタン 0
-	[UnityEngine.SerializeField] private UnityEngine.GameObject m_noButton;	//ボタン 1
-	[UnityEngine.SerializeField] private UnityEngine.UI.Text m_yesText;
-	[UnityEngine.SerializeField] private UnityEngine.UI.Text m_noText;
+	[SerializeField] private GameObject m_window;	//ウインドウ本体（閉じている間は非表示）
+	[SerializeField] private Text m_text;
+	[SerializeField] private GameObject m_yesButton;	//ボタン 0
+	[SerializeField] private GameObject m_noButton;	//ボタン 1
+	[SerializeField] private Text m_yesText;
+	[SerializeField] private Text m_noText;
 
 	PurposeWindowSePlay m_sePlay;
 	int m_buttonNum;

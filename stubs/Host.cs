@@ -10,9 +10,8 @@ namespace UnityEngine
 {
 	public static class Host {
 		public static TextWriter Out = Console.Out;
-		public static string ResourcesPath = Path.Combine( AppContext.BaseDirectory, "Resources" );
+		internal static readonly string ResourcesPath = Path.Combine( AppContext.BaseDirectory, "Resources" );
 		public static bool QuitRequested;
-		public static int ErrorCount;
 		public static string SceneName { get; private set; }
 
 		internal static readonly List<GameObject> s_objects = new List<GameObject>();
@@ -44,7 +43,6 @@ namespace UnityEngine
 			s_nextScene = null;
 			SceneName = null;
 			QuitRequested = false;
-			ErrorCount = 0;
 		}
 
 		// One frame: pending loads and destroys, every pending Start, then every Update.
@@ -159,7 +157,7 @@ namespace UnityEngine
 			return b.enabled && !b.m_destroyed && b.gameObject.activeInHierarchy;
 		}
 
-		// Unity logs an exception thrown by a script and goes on with the next one.
+		// Unity logs an exception thrown by a script (here into the report) and goes on with the next one.
 		static void Call( Component c, string method ) {
 			Type type = c.GetType();
 			if ( !s_methods.TryGetValue( (type, method), out MethodInfo info ) ) {
@@ -174,8 +172,7 @@ namespace UnityEngine
 			try {
 				info.Invoke( c, null );
 			} catch ( TargetInvocationException e ) {
-				ErrorCount++;
-				Console.Error.WriteLine( "error: " + type.Name + "." + method + ": " + e.InnerException );
+				Out.WriteLine( "error: " + type.Name + "." + method + ": " + e.InnerException );
 			}
 		}
 	}

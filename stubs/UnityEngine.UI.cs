@@ -17,10 +17,14 @@ namespace UnityEngine.UI
 		public Sprite sprite;
 	}
 
+	public class RawImage : Graphic {
+		public Texture2D texture;
+	}
+
 	// Vertical scrolling only: a drag moves the view by the pointer's travel over the content height.
 	public class ScrollRect : Behaviour {
+		const float CONTENT_HEIGHT = 1000.0f;
 		public float verticalNormalizedPosition = 1.0f;
-		public float contentHeight = 1000.0f;
 		float m_lastY;
 
 		public void OnInitializePotentialDrag( PointerEventData eventData ) {
@@ -38,7 +42,7 @@ namespace UnityEngine.UI
 			Scroll( -eventData.scrollDelta.y );
 		}
 		void Scroll( float pixels ) {
-			verticalNormalizedPosition = System.Math.Clamp( verticalNormalizedPosition + pixels / contentHeight, 0.0f, 1.0f );
+			verticalNormalizedPosition = System.Math.Clamp( verticalNormalizedPosition + pixels / CONTENT_HEIGHT, 0.0f, 1.0f );
 		}
 	}
 }

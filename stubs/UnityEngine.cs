@@ -20,9 +20,6 @@ namespace UnityEngine
 			GameObject go = obj as GameObject ?? ( (Component)obj ).gameObject;
 			go.m_keep = true;
 		}
-		public override string ToString() {
-			return name;
-		}
 	}
 
 	[AttributeUsage( AttributeTargets.Field )]
@@ -108,10 +105,7 @@ namespace UnityEngine
 		internal readonly List<Transform> m_children = new List<Transform>();
 		public Quaternion rotation;
 
-		public Transform parent {
-			get { return m_parent; }
-			set { SetParent( value ); }
-		}
+		public Transform parent { get { return m_parent; } }
 		public void SetParent( Transform p ) {
 			SetParent( p, true );
 		}
@@ -200,14 +194,27 @@ namespace UnityEngine
 		public Sprite( string name ) { this.name = name; }
 	}
 
-	// Missing sound is a blank placeholder: a clip is a name and a length.
+	// A picture's pixels: what Apply hands on is what is shown.
+	public class Texture2D : Object {
+		readonly Color[] m_pixels;
+		internal Color[] m_shown;
+		public Texture2D( int width, int height ) { m_pixels = new Color[width * height]; m_shown = new Color[width * height]; }
+		public void SetPixels( Color[] colors ) {
+			colors.CopyTo( m_pixels, 0 );
+		}
+		public void Apply() {
+			m_pixels.CopyTo( m_shown, 0 );
+		}
+	}
+
+	// Missing sound is a blank placeholder: a clip is a name.
 	public class AudioClip : Object {
-		public float length = 1.0f;
 		public AudioClip( string name ) { this.name = name; }
 	}
 
-	// The speaker: Play prints the clip's name.
+	// The speaker: Play prints the clip's name; every clip lasts one second.
 	public class AudioSource : Behaviour {
+		const float CLIP_LENGTH = 1.0f;
 		public AudioClip clip;
 		public bool loop;
 		public float volume = 1.0f;
@@ -239,7 +246,7 @@ namespace UnityEngine
 		void Update() {
 			if ( isPlaying && !m_pause ) {
 				m_time += Time.deltaTime;
-				if ( !loop && m_time >= clip.length ) {
+				if ( !loop && m_time >= CLIP_LENGTH ) {
 					isPlaying = false;
 				}
 			}
@@ -277,9 +284,9 @@ namespace UnityEngine
 	}
 
 	public class TextAsset : Object {
-		public byte[] bytes { get; }
-		public TextAsset( string name, byte[] bytes ) { this.name = name; this.bytes = bytes; }
-		public string text { get { return new UTF8Encoding( false ).GetString( bytes ).TrimStart( '\uFEFF' ); } }
+		readonly byte[] m_bytes;
+		public TextAsset( string name, byte[] bytes ) { this.name = name; m_bytes = bytes; }
+		public string text { get { return new UTF8Encoding( false ).GetString( m_bytes ).TrimStart( '\uFEFF' ); } }
 	}
 
 	// The play scene only declares one.

@@ -10,7 +10,7 @@ public class BootTests {
 		Assert.Contains( "texts: New Game | Continue | Feedback | Credits", game.Output.ToString() );
 		string shown = game.Do( "TitleScene ButtonClick 0", "wait 3", "GameMainScene ChangeBG 3" );
 		Assert.Contains( "scene: GameMainScene  room 3", shown );
-		Assert.Equal( 0, UnityEngine.Host.ErrorCount );
+		Assert.DoesNotContain( "error:", game.Output.ToString() );
 	}
 
 	[Fact]
@@ -47,10 +47,9 @@ public class BootTests {
 	}
 
 	[Fact]
-	public void TitleOpensTheFormAndTheMenu() {
+	public void TitleOpensTheForm() {
 		Game game = new Game();
 		Assert.Contains( "open: https://docs.google.com/forms/", game.Do( "TitleScene OnFormClick" ) );
-		Assert.Contains( "Menu/window", game.Do( "TitleScene MenuButtonClick" ) );
 	}
 
 	[Fact]

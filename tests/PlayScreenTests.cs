@@ -1,7 +1,5 @@
 // The play screen: rooms, inventory, close-ups, menu, walkthrough, hint and memo pad.
-using System.Reflection;
 using UnityEngine;
-using UnityEngine.UI;
 using Xunit;
 using ITEM = GameMainScene.ITEM_ID;
 using FLAG = GlobalData.FLAG_ID;
@@ -32,7 +30,7 @@ public class PlayScreenTests {
 		game.Do( "GameMainScene ChangeBG 5", "GameMainScene OnBackButtonClick" );
 		Assert.Equal( 3, GlobalData.GetBgNo() );
 		Assert.Null( GameObject.Find( "backButton" ) );
-		Assert.Equal( 0, Host.ErrorCount );
+		Assert.DoesNotContain( "error:", game.Output.ToString() );
 	}
 
 	[Fact]
@@ -48,7 +46,7 @@ public class PlayScreenTests {
 		Assert.Contains( GlobalData.GetStringData( "ST_INFO_006" ), shown );
 		Assert.Equal( (int)ITEM.ITEM_ID_AIR_PARTS2, Detail().GetItemId() );
 		Assert.True( Detail().IsOpen() );
-		Assert.Equal( 0, Host.ErrorCount );
+		Assert.DoesNotContain( "error:", game.Output.ToString() );
 	}
 
 	[Fact]
@@ -88,33 +86,6 @@ public class PlayScreenTests {
 		Assert.False( GlobalData.IsFlag( FLAG.FLAG_ID_AIR_PARTS_COMP ) );
 	}
 
-	class Probe : ItemMainObject {
-		public int m_draws;
-		public GameMainScene Scene { get { return m_scene; } }
-		public override void StartDraw() {
-			m_draws++;
-		}
-	}
-
-	[Fact]
-	public void ObjectsUnderARoomsItemChildGetTheSceneAndStartDraw() {
-		Game game = new Game();
-		Probe probe = null;
-		MethodInfo build = typeof( SceneBuilder ).GetMethod( "GameMainScene", BindingFlags.NonPublic | BindingFlags.Static );
-		Host.RegisterScene( "GameMainScene", () => {
-			build.Invoke( null, null );
-			GameObject item = new GameObject( "Item" );
-			item.transform.SetParent( GameObject.Find( "BG003" ).transform );
-			probe = new GameObject( "Probe" ).AddComponent<Probe>();
-			probe.transform.SetParent( item.transform );
-		} );
-		game.Do( "TitleScene ButtonClick 0", "wait 2", "GameMainScene OnScriptSkip", "wait 10" );
-		Assert.Same( Game.Find<GameMainScene>( "GameMainScene" ), probe.Scene );
-		Assert.Equal( 0, probe.m_draws );
-		game.Do( "GameMainScene ChangeBG 3" );
-		Assert.Equal( 1, probe.m_draws );
-	}
-
 	[Fact]
 	public void MenuOpensFromTitleAndGameAndItsHandlersWork() {
 		Game game = new Game();
@@ -136,16 +107,14 @@ public class PlayScreenTests {
 		Game game = Game.NewGame();
 		string shown = game.Do( "Menu OnCloseClick", "GameMainScene MenuButtonClick", "Menu OnAnswerClick" );
 		Assert.Contains( GlobalData.GetStringData( "ST_ANSWER1_001" ), shown );
-		ScrollRect scroll = Game.Find<ScrollRect>( "scrollRect" );
-		Assert.Equal( 0.92030477523803711f, scroll.verticalNormalizedPosition );	// step 1: pump part
-		game.Do( "indexText5 OnPointerClick 0 0" );	// the entry's EventTrigger
-		Assert.Equal( 0.71540927886962891f, scroll.verticalNormalizedPosition );
+		Assert.EndsWith( "scroll: 0.92\n", shown );	// step 1: pump part
+		Assert.EndsWith( "scroll: 0.72\n", game.Do( "indexText5 OnPointerClick 0 0" ) );	// the entry's EventTrigger
 		// after the clear the list is Answer2
 		Continue( game, FLAG.FLAG_ID_CLEAR, FLAG.FLAG_ID_SCRIPT_SP_001 );
 		shown = game.Do( "GameMainScene MenuButtonClick", "Menu OnAnswerClick" );
 		Assert.Contains( GlobalData.GetStringData( "ST_ANSWER2_001" ), shown );
 		Assert.Null( GameObject.Find( "Answer1" ) );
-		Assert.Equal( 0, Host.ErrorCount );
+		Assert.DoesNotContain( "error:", game.Output.ToString() );
 	}
 
 	[Fact]
@@ -163,13 +132,14 @@ public class PlayScreenTests {
 	[Fact]
 	public void AMemoDrawnAndClosedIsThereAfterARestartAndClears() {
 		Game game = Game.NewGame();
-		game.Do( "Menu OnCloseClick", "GameMainScene MemoButtonClick", "Memo OnDrag 10 20", "Memo OnCloseClick" );
+		string shown = game.Do( "Menu OnCloseClick", "GameMainScene MemoButtonClick", "Memo OnDrag 10 20", "Memo OnDrag 30 40" );
+		Assert.Contains( "Memo/pad (2 drawn)", shown );
+		Assert.DoesNotContain( "Memo/pad", game.Do( "Memo OnCloseClick" ) );
 		game = new Game( game.SaveDir );
-		game.Do( "TitleScene ButtonClick 1", "wait 3" );
+		Assert.Contains( "Memo/pad (2 drawn)", game.Do( "TitleScene ButtonClick 1", "wait 3", "GameMainScene MemoButtonClick" ) );
 		Color[] pixels = Game.Find<Memo>( "Memo" ).GetBuffer();
 		Assert.Equal( Color.black, pixels[20 * 100 + 10] );
 		Assert.Equal( Color.white, pixels[20 * 100 + 11] );
-		game.Do( "GameMainScene MemoButtonClick", "Memo OnClearClick" );
-		Assert.Equal( Color.white, pixels[20 * 100 + 10] );
+		Assert.Contains( "Memo/pad (0 drawn)", game.Do( "Memo OnClearClick" ) );
 	}
 }

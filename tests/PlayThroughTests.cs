@@ -14,8 +14,8 @@ public class PlayThroughTests {
 		int restart = Array.FindIndex( lines, l => l.StartsWith( "# restart" ) );
 		int ending = Array.FindIndex( lines, l => l.StartsWith( "# the ending" ) );
 		Game game = new Game();
-		game.Do( lines.Take( restart ).ToArray() );
-		Assert.Equal( 0, Host.ErrorCount );
+		Assert.Contains( "BG016/qImage1 (90°)", game.Do( lines.Take( restart ).ToArray() ) );	// a tile's turn
+		Assert.DoesNotContain( "error:", game.Output.ToString() );
 
 		// A new start on the same save continues in room 44 with the remote and the handle.
 		game = new Game( game.SaveDir );
@@ -32,6 +32,6 @@ public class PlayThroughTests {
 		Assert.Contains( "All eleven cards are found!", shown );	// script 7
 		Assert.Contains( "Memo | 11", shown );
 		Assert.True( GlobalData.IsFlag( FLAG.FLAG_ID_SCRIPT_SP_002 ) );
-		Assert.Equal( 0, Host.ErrorCount );
+		Assert.DoesNotContain( "error:", game.Output.ToString() );
 	}
 }

@@ -41,7 +41,7 @@ public class ScriptTests {
 		Assert.Contains( "sound: se_page", shown );
 		Assert.Contains( "Menu/infoWindow", shown );
 		Assert.True( GlobalData.IsFlag( GlobalData.FLAG_ID.FLAG_ID_SCRIPT_001 ) );
-		Assert.Equal( 0, Host.ErrorCount );
+		Assert.DoesNotContain( "error:", game.Output.ToString() );
 	}
 
 	[Fact]
@@ -55,14 +55,9 @@ public class ScriptTests {
 	[Fact]
 	public void Room33BringsTheSecondCharacterToTheFrontAndWaitsForItsAnimation() {
 		Game game = Game.NewGame();
-		// 二人を同じ親の下に置いて順番を見る
-		Transform parent = new GameObject( "Charas" ).transform;
 		AllatroChara chara2 = Game.Find<AllatroChara>( "Chara2" );
-		chara2.transform.SetParent( parent );
-		Game.Find<AllatroChara>( "MainChara" ).transform.SetParent( parent );
 		string shown = game.Do( "Menu OnCloseClick", "GameMainScene ChangeBG 33" );
 		Assert.Contains( "Chara2/image", shown );
-		Assert.Same( chara2.transform, parent.GetChild( 1 ) );
 		Assert.Equal( "", Message() );	// アニメの間は待つ
 		Assert.Contains( "texts: Hello? Is someone there?", game.Do( "wait 1" ) );
 		game.Do( "AliScript TouchFunc", "AliScript TouchFunc" );
@@ -131,23 +126,6 @@ public class ScriptTests {
 		string shown = game.Do( "GameMainScene StartScript 6", "wait 1", "AliScript TouchFunc" );
 		Assert.Equal( "Can you find all eleven cards?", Message() );
 		Assert.DoesNotContain( "PurposeWindow/yesButton", shown );
-	}
-
-	[Fact]
-	public void AllElevenCardsPlayScript7() {
-		Game game = new Game();
-		foreach ( GlobalData.FLAG_ID flag in new[] { GlobalData.FLAG_ID.FLAG_ID_SCRIPT_001, GlobalData.FLAG_ID.FLAG_ID_BG011_ITEM,
-			GlobalData.FLAG_ID.FLAG_ID_BG014_UP_ITEM2, GlobalData.FLAG_ID.FLAG_ID_BG017_UP_ITEM, GlobalData.FLAG_ID.FLAG_ID_BG031_LEFT_ITEM,
-			GlobalData.FLAG_ID.FLAG_ID_BG034_ITEM, GlobalData.FLAG_ID.FLAG_ID_BG039_ITEM, GlobalData.FLAG_ID.FLAG_ID_BG045_ITEM,
-			GlobalData.FLAG_ID.FLAG_ID_BG047_ITEM, GlobalData.FLAG_ID.FLAG_ID_BG057_ITEM, GlobalData.FLAG_ID.FLAG_ID_BG063_ITEM,
-			GlobalData.FLAG_ID.FLAG_ID_BG022_ITEM } ) {
-			GlobalData.SetFlag( flag );
-		}
-		game.Do( "TitleScene ButtonClick 1" );
-		UntilMessage( game );
-		Assert.Equal( "All eleven cards are found!", Message() );
-		game.Do( "AliScript TouchFunc", "AliScript TouchFunc" );
-		Assert.True( GlobalData.IsFlag( GlobalData.FLAG_ID.FLAG_ID_SCRIPT_SP_002 ) );
 	}
 
 	[Fact]

@@ -7,8 +7,11 @@ public class ServicesTests {
 	public void TitlePlaysItsMusicAndBannersAndTheOkSound() {
 		Game game = new Game();
 		Assert.Contains( "sound: bgm_title (loop)", game.Output.ToString() );
+		Assert.Contains( "ad: bottom banner shown", game.Output.ToString() );
 		Assert.Contains( "MyBannerCanvas/banner", game.Output.ToString() );
-		Assert.Contains( "sound: se_ok", game.Do( "TitleScene ButtonClick 2" ) );
+		string shown = game.Do( "TitleScene ButtonClick 0" );
+		Assert.Contains( "sound: se_ok", shown );
+		Assert.Contains( "ad: bottom banner hidden\nad: bottom banner shown\nad: top banner shown", shown );	// the game's banners
 	}
 
 	[Fact]
