@@ -86,8 +86,8 @@ public class BG066 : QuizBG
 		{
 			for (int i = 0; i < m_num.Length; i++)
 			{
-				// A counter can only exceed 7 if it went past 7 as a digit before the clear flag
-				// was set, which would fail this index.
+				// A counter past 7 as a digit before the clear flag was set wraps into the letters.
+				m_num[i] %= m_q.Length;
 				m_text[i].text = "" + m_q[m_num[i]];
 			}
 		}

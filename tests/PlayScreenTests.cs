@@ -50,6 +50,20 @@ public class PlayScreenTests {
 	}
 
 	[Fact]
+	public void Room66DigitsPastSevenTurnIntoLettersOnceTheClearFlagIsSet() {
+		Game game = Game.NewGame();
+		game.Do( "Menu OnCloseClick", "GameMainScene ChangeBG 66" );
+		for ( int i = 0; i < 9; i++ ) {
+			game.Do( "BG066 OnClick 0" );
+		}
+		GlobalData.SetFlag( FLAG.FLAG_ID_CLEAR );
+		string shown = game.Do( "GameMainScene ChangeBG 14", "GameMainScene ChangeBG 66", "BG066 OnClick 0" );
+		Assert.Contains( "texts: B | A | A | A", shown );
+		Assert.Contains( "texts: C | A | A | A", shown );
+		Assert.DoesNotContain( "error:", game.Output.ToString() );
+	}
+
+	[Fact]
 	public void HeldItemsAreRebuiltAndTappingTheSelectedSlotOpensItsCloseUpWhichCloses() {
 		Game game = Continue( Game.NewGame(), FLAG.FLAG_ID_BG014_UP_ITEM, FLAG.FLAG_ID_BG018_LEFT_ITEM );
 		Assert.Contains( "item008, item001", game.Do( "wait 0" ) );	// BOOK, KEY1
