@@ -227,9 +227,9 @@ public class GameMainScene : ParentScene
                         {
                             for (int i = 0; i < data.Length; i++)
                             {
-                                data[i].r = (float)buffer[i * 3] / 255.0f;
-                                data[i].g = (float)buffer[i * 3 + 1] / 255.0f;
-                                data[i].b = (float)buffer[i * 3 + 2] / 255.0f;
+                                data[i].r = buffer[i * 3] / 255.0f;
+                                data[i].g = buffer[i * 3 + 1] / 255.0f;
+                                data[i].b = buffer[i * 3 + 2] / 255.0f;
                             }
                             m_memo.SetBuffer();
                         }
@@ -694,15 +694,13 @@ public class GameMainScene : ParentScene
         int[] buff = (int[])setData;
         if( buff[0] == 1 )
         {
-            m_mainChara.SetAlpha((float)buff[1] / 255.0f, (float)buff[2] / 1000.0f);
+            m_mainChara.SetAlpha(buff[1] / 255.0f, buff[2] / 1000.0f);
         }
         else
         {
-            m_chara2.SetAlpha((float)buff[1] / 255.0f, (float)buff[2] / 1000.0f);
+            m_chara2.SetAlpha(buff[1] / 255.0f, buff[2] / 1000.0f);
         }
-        // Returning -2 lets the script continue with the next command; -1, as in ScriptCheckMask,
-        // makes it call the same command again.
-        return -2;
+        return (int)ADV_SCRIPT_FLOW.ADV_SCRIPT_SUB_NEXT;
     }
 
     public int ScriptStartMask(System.Object setData, System.Object scliptData)
@@ -710,7 +708,7 @@ public class GameMainScene : ParentScene
         m_scriptMask.enabled = true;
         m_scriptMaskBG.SetActive(true);
         m_script.GetComponent<Animator>().SetTrigger("MatStart");
-        return -2;
+        return (int)ADV_SCRIPT_FLOW.ADV_SCRIPT_SUB_NEXT;
     }
 
     /// <summary>
@@ -722,11 +720,11 @@ public class GameMainScene : ParentScene
         AnimatorStateInfo stateInfo = m_script.GetComponent<Animator>().GetCurrentAnimatorStateInfo(1);
         if (stateInfo.normalizedTime >= 1.0f)
         {
-            return -2;
+            return (int)ADV_SCRIPT_FLOW.ADV_SCRIPT_SUB_NEXT;
         }
         else
         {
-            return -1;
+            return (int)ADV_SCRIPT_FLOW.ADV_SCRIPT_SUB_STOP;
         }
     }
 
@@ -734,13 +732,13 @@ public class GameMainScene : ParentScene
     {
         m_scriptMask.enabled = false;
         m_scriptMaskBG.SetActive(false);
-        return -2;
+        return (int)ADV_SCRIPT_FLOW.ADV_SCRIPT_SUB_NEXT;
     }
 
     public int ScriptBGAnim(System.Object setData, System.Object scliptData)
     {
         m_bg101Anim.SetTrigger("Start");
-        return -2;
+        return (int)ADV_SCRIPT_FLOW.ADV_SCRIPT_SUB_NEXT;
     }
 
     public void OnScriptSkip()
