@@ -28,7 +28,7 @@ public class BG002 : QuizBG {
 		}
 	}
 
-	public new void Update()
+	public void Update()
 	{
 		switch (m_phase)
 		{

@@ -26,7 +26,7 @@ public class BG004 : QuizBG {
 	/// Phase 1 plays the sound and animation and uses up the AIR item. Phase 2 waits for the
 	/// animation to end, then unblocks clicks, sets the flag and saves.
 	/// </summary>
-	public new void Update()
+	public void Update()
 	{
 		switch (m_phase)
 		{

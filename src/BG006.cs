@@ -25,7 +25,7 @@ public class BG006 : QuizBG {
 	/// This follows the same pattern as BG004: use up the MAP item, wait for the animation, then
 	/// unblock clicks, set the flag and save.
 	/// </summary>
-	public new void Update()
+	public void Update()
 	{
 		switch (m_phase)
 		{

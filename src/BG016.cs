@@ -29,8 +29,7 @@ public class BG016 : QuizBG
         for (int i = 0; i < m_qImage.Length; i++)
         {
             RectTransform t = m_qImage[i].GetComponent<RectTransform>();
-            Quaternion q = Quaternion.Euler(0.0f, 0.0f, m_num[i] * 90);
-            t.rotation = q;
+            t.rotation = Quaternion.Euler(0.0f, 0.0f, m_num[i] * 90);
         }
     }
 
@@ -59,8 +58,7 @@ public class BG016 : QuizBG
         }
 
         RectTransform t = m_qImage[no].GetComponent<RectTransform>();
-        Quaternion q = Quaternion.Euler(0.0f, 0.0f, m_num[no] * 90);
-        t.rotation = q;
+        t.rotation = Quaternion.Euler(0.0f, 0.0f, m_num[no] * 90);
 
         // Assumes exactly four images. For example, the target state {0,1,2,0} means rotations of
         // 0°, 90°, 180° and 0°.

@@ -21,14 +21,14 @@ public class BG029 : QuizBG
     {
         // The door toggle plays its own open or close sound, so the decide sound is turned off for
         // it.
-        bool retFlag = true;
+        bool ses = true;
 
         switch (no)
         {
             case 0:
                 m_doorOpen = !m_doorOpen;
                 m_door.SetActive(m_doorOpen);
-                retFlag = false;
+                ses = false;
 
                 if (m_doorOpen == true)
                 {
@@ -63,7 +63,7 @@ public class BG029 : QuizBG
                 break;
         }
 
-        if (retFlag == true)
+        if (ses == true)
         {
             m_scene.KetteiSePlay();
         }

@@ -26,7 +26,7 @@ public class BG040 : QuizBG
         if (null == m_pos)
         {
             m_pos = new Transform[WH, WH];
-            int l = 0;
+            int child = 0;
             for (int i = 0; i < WH; ++i)
             {
                 for (int j = 0; j < WH; ++j)
@@ -34,8 +34,8 @@ public class BG040 : QuizBG
                     m_num[i, j] = 0;
                     // Children of m_posParent are taken in row-major order; child 6 becomes cell
                     // [1,2], so the hierarchy must hold at least 16 cells in that order.
-                    m_pos[i, j] = m_posParent.GetChild(l);
-                    l++;
+                    m_pos[i, j] = m_posParent.GetChild(child);
+                    child++;
                 }
             }
             // Cell [3,2] is marked 4 so OnClick ignores it and no piece can be placed there.
@@ -177,8 +177,8 @@ public class BG040 : QuizBG
         {
             if (m_num[2, 3] == 1 && m_num[1, 1] == 2)
             {
-                m_scene.UnsetItemList(GameMainScene.ITEM_ID .ITEM_ID_WHITE_HORSE);
-                m_scene.UnsetItemList(GameMainScene.ITEM_ID .ITEM_ID_WHITE_TOWER);
+                m_scene.UnsetItemList(GameMainScene.ITEM_ID.ITEM_ID_WHITE_HORSE);
+                m_scene.UnsetItemList(GameMainScene.ITEM_ID.ITEM_ID_WHITE_TOWER);
                 GlobalData.SetFlag(GlobalData.FLAG_ID.FLAG_ID_BG040_WHITE_CLEAR);
                 m_timer = 0f;
                 m_ok = true;

@@ -88,7 +88,7 @@ public class BG066 : QuizBG
 			{
 				// A counter past 7 as a digit before the clear flag was set wraps into the letters.
 				m_num[i] %= m_q.Length;
-				m_text[i].text = "" + m_q[m_num[i]];
+				m_text[i].text = m_q[m_num[i]];
 			}
 		}
 		else
@@ -113,7 +113,7 @@ public class BG066 : QuizBG
 			{
 				m_num[no] = 0;
 			}
-			m_text[no].text = "" + m_q[m_num[no]];
+			m_text[no].text = m_q[m_num[no]];
 			// Indices 0,4,0,6 stand for the letters A,W,A,Y.
 			if ((m_num[0] == 0) && (m_num[1] == 4) && (m_num[2] == 0) && (m_num[3] == 6))
 			{

@@ -38,10 +38,9 @@ public class QuizData : MonoBehaviour {
 
 	//BGリストの取得
 	void Start () {
-		Transform children = transform;
-		m_bgList = new QuizBG[children.childCount];
-		for ( int i = 0; i < children.childCount; i++ ) {
-			m_bgList[i] = children.GetChild( i ).GetComponent<QuizBG>();
+		m_bgList = new QuizBG[transform.childCount];
+		for ( int i = 0; i < transform.childCount; i++ ) {
+			m_bgList[i] = transform.GetChild( i ).GetComponent<QuizBG>();
 		}
 	}
 

@@ -46,7 +46,7 @@ public class TitleScene : ParentScene {
 	//読み込み終わった時
 	public void OnTitleStart() {
 		if ( m_phase == TITLE_SCENE_PHASE.TITLE_SCENE_LOAD_WAIT_PHASE ) {
-			m_phase = (TITLE_SCENE_PHASE)( (int)m_phase + 1 );
+			m_phase++;
 		}
 	}
 
