@@ -96,8 +96,7 @@ public class BG014 : QuizBG
                         GlobalData.SetFlag(GlobalData.FLAG_ID.FLAG_ID_BG065_OPEN);
                     }
                     StartSaveData();
-                    // Re-enables clicks. This assumes the base class or the scene blocked them
-                    // while the auto-open was pending.
+                    // Re-enables clicks, blocked by the BG065 or BG066 puzzle when it was solved.
                     m_scene.ClickNG(false);
                     m_phase = 0;
                 }

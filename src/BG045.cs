@@ -39,7 +39,7 @@ public class BG045 : QuizBG
             else
             {
                 m_open = 0;
-                // Closing reuses the open sound; there is no separate close sound here.
+                // Closing plays the open sound as well.
                 m_scene.SEPlay(GLOBAL_DATA_DEFINE.GLOBAL_SE_TANA_OPEN_NO);
                 m_block.SetActive(false);
             }

@@ -1,11 +1,10 @@
 namespace GoogleMobileAds.Api
 {
-    // Position where a view should be placed within its container.
+    /// <summary>
+    /// Position where an ad view is placed within its container.
+    /// </summary>
     public enum AdPosition
     {
-        /// <summary>
-        /// Position where an ad view is placed within its container.
-        /// </summary>
         Top,
         Bottom,
         TopLeft,
